@@ -156,12 +156,20 @@ namespace App.Banner {
 			}
 		}
 		private void I(object a, MouseEventArgs b) {
-			// underline the link.
-			j.Font=new Font(Font, FontStyle.Italic | FontStyle.Underline);
+			// underline the link once, and dispose the font it replaces.
+			if (!j.Font.Underline) {
+				Font c=j.Font;
+				j.Font=new Font(Font, FontStyle.Italic | FontStyle.Underline);
+				c.Dispose();
+			}
 		}
 		private void J(object a, EventArgs b) {
-			// font without the underline.
-			j.Font=new Font(Font, FontStyle.Italic);
+			// font without the underline; the underlined one is disposed.
+			if (j.Font.Underline) {
+				Font c=j.Font;
+				j.Font=new Font(Font, FontStyle.Italic);
+				c.Dispose();
+			}
 		}
 		// callback of the link and the about image.
 		private void K(object a, EventArgs b) {ThreadPool.QueueUserWorkItem(p, null);}

@@ -78,7 +78,14 @@ public class SplashBannerTest {
 	public void Link() {
 		SplashBanner s=N("Background", null);
 		Control j=s.Controls[3];
-		R(j, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 1, 1, 0));
+		Font f=j.Font;
+		MouseEventArgs e=new MouseEventArgs(MouseButtons.None, 0, 1, 1, 0);
+		R(j, "OnMouseMove", e);
+		Font g=j.Font;
+		// more moves keep the font; the replaced one is disposed.
+		R(j, "OnMouseMove", e);
+		Assert.AreSame(g, j.Font);
+		Assert.Throws<ArgumentException>(delegate {f.ToHfont();});
 		Assert.AreEqual(FontStyle.Italic | FontStyle.Underline, j.Font.Style);
 		R(j, "OnMouseLeave", EventArgs.Empty);
 		Assert.AreEqual(FontStyle.Italic, j.Font.Style);
