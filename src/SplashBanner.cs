@@ -16,13 +16,13 @@ namespace App.Banner {
 		private const short ctextid=4;
 		private const short cmargin=20;
 		private const short cmyhead=56;
-		private System.Collections.Hashtable n;
+		private Hashtable n;
 		// the callback for the link
-		private System.Threading.WaitCallback p;
+		private WaitCallback p;
 		// the background image
-		private System.Drawing.Image w;
+		private Image w;
 		// the menu item that selects the background image
-		private System.Windows.Forms.MenuItem x;
+		private MenuItem x;
 		private Bitmap C(short a) {
 			Assembly f=Assembly.GetExecutingAssembly();
 			string g=f.GetModules()[0].Name;
@@ -61,8 +61,7 @@ namespace App.Banner {
 			l.Image=GradientPainter.E(c, BackColor);
 			// The icon is disposed here, so the caller must not use it afterwards.
 			c.Dispose();
-			short q=48;
-			l.Size=new Size(q, q);
+			l.Size=new Size(48, 48);
 			l.SizeMode=PictureBoxSizeMode.StretchImage;
 			// a close button with a bitmap.
 			if (d != null) {
@@ -79,20 +78,18 @@ namespace App.Banner {
 			k.BackColor=Color.FromArgb(-f);
 			k.Click+=new EventHandler(G);
 			i.Font=o.Font=k.Font=Font;
-			// q runs 5, 3, 2, so the link, i and o read strings 5, 3 and 2.
-			j.Text=F(q=5);
+			j.Text=F(5);
 			j.Cursor=Cursors.Hand;
 			j.Font=new Font(Font, FontStyle.Italic);
 			j.ForeColor=Color.Blue;
 			j.MouseMove+=new MouseEventHandler(I);
 			j.MouseLeave+=new EventHandler(J);
 			j.Click+=new EventHandler(K);
-			i.Text=F(q-=2);
-			o.Text=F(--q);
+			i.Text=F(3);
+			o.Text=F(2);
 			j.TextAlign=ContentAlignment.TopCenter;
-			ContentAlignment t=ContentAlignment.TopRight;
 			i.TextAlign=ContentAlignment.TopRight;
-			o.TextAlign=t;
+			o.TextAlign=ContentAlignment.TopRight;
 			i.ForeColor=o.ForeColor=ForeColor;
 			Controls.Add(k);
 			Controls.Add(l);
@@ -102,7 +99,7 @@ namespace App.Banner {
 			Controls.Add(o);
 			Paint+=E;
 			// load the background image.
-			w=this.C(8);
+			w=C(8);
 			x=h;
 		}
 		private Label i;
@@ -134,7 +131,7 @@ namespace App.Banner {
 			// get rid of the dialog itself.
 			Dispose();
 		}
-		private void H(object a, System.EventArgs b) {
+		private void H(object a, EventArgs b) {
 			if (Parent != null) {
 				// horizontal position of the logo and the about image.
 				int f=Width-m.Size.Width>>1;
