@@ -16,13 +16,13 @@ namespace App.Banner {
 		private const short ctextid=4;
 		private const short cmargin=20;
 		private const short cmyhead=56;
-		private Hashtable n;
+		private Hashtable table;
 		// the callback for the link
-		private WaitCallback p;
+		private WaitCallback callback;
 		// the background image
-		private Image w;
+		private Image background;
 		// the menu item that selects the background image
-		private MenuItem x;
+		private MenuItem item;
 		private Bitmap C(short a) {
 			Assembly f=Assembly.GetExecutingAssembly();
 			string g=f.GetModules()[0].Name;
@@ -35,7 +35,7 @@ namespace App.Banner {
 		}
 		public SplashBanner(byte[] a, int b, Icon c, Bitmap d, int e, int f, WaitCallback g, MenuItem h) {
 			// load all embedded strings.
-			n=ResourceLoader.D(ref a, null, typeof(SplashBanner));
+			table=ResourceLoader.D(ref a, null, typeof(SplashBanner));
 			// The colour arguments arrive negated. Opaque colours have negative ARGB values, so
 			// opaque black (-16777216) is passed as 16777216.
 			BackColor=Color.FromArgb(-e);
@@ -44,131 +44,131 @@ namespace App.Banner {
 			// resizes do not move the children.
 			ParentChanged+=new EventHandler(H);
 			Font=new Font(F(7), 11F, FontStyle.Regular);
-			i=new Label();
-			j=new Label();
-			m=new PictureBox();
-			o=new Label();
-			l=new PictureBox();
-			k=new ImageButton();
+			line2=new Label();
+			link=new Label();
+			about=new PictureBox();
+			line1=new Label();
+			logo=new PictureBox();
+			close=new ImageButton();
 			// load the about image.
-			m.Image=C(0);
-			m.Size=m.Image.Size;
-			m.SizeMode=PictureBoxSizeMode.CenterImage;
-			m.Cursor=Cursors.Hand;
-			m.Click+=new EventHandler(K);
-			p=g;
+			about.Image=C(0);
+			about.Size=about.Image.Size;
+			about.SizeMode=PictureBoxSizeMode.CenterImage;
+			about.Cursor=Cursors.Hand;
+			about.Click+=new EventHandler(K);
+			callback=g;
 			// load the logo.
-			l.Image=GradientPainter.E(c, BackColor);
+			logo.Image=GradientPainter.E(c, BackColor);
 			// The icon is disposed here, so the caller must not use it afterwards.
 			c.Dispose();
-			l.Size=new Size(48, 48);
-			l.SizeMode=PictureBoxSizeMode.StretchImage;
+			logo.Size=new Size(48, 48);
+			logo.SizeMode=PictureBoxSizeMode.StretchImage;
 			// a close button with a bitmap.
 			if (d != null) {
-				k.A=d;
-				k.ForeColor=Color.Black;
-				k.Size=k.A.Size;
+				close.A=d;
+				close.ForeColor=Color.Black;
+				close.Size=close.A.Size;
 			}
 			// just a close box with text...
 			else {
-				k.ForeColor=ForeColor;
-				k.Size=new Size(56, 24);
-				k.Text=F(4);
+				close.ForeColor=ForeColor;
+				close.Size=new Size(56, 24);
+				close.Text=F(4);
 			}
-			k.BackColor=Color.FromArgb(-f);
-			k.Click+=new EventHandler(G);
-			i.Font=o.Font=k.Font=Font;
-			j.Text=F(5);
-			j.Cursor=Cursors.Hand;
-			j.Font=new Font(Font, FontStyle.Italic);
-			j.ForeColor=Color.Blue;
-			j.MouseMove+=new MouseEventHandler(I);
-			j.MouseLeave+=new EventHandler(J);
-			j.Click+=new EventHandler(K);
-			i.Text=F(3);
-			o.Text=F(2);
-			j.TextAlign=ContentAlignment.TopCenter;
-			i.TextAlign=ContentAlignment.TopRight;
-			o.TextAlign=ContentAlignment.TopRight;
-			i.ForeColor=o.ForeColor=ForeColor;
-			Controls.Add(k);
-			Controls.Add(l);
-			Controls.Add(m);
-			Controls.Add(j);
-			Controls.Add(i);
-			Controls.Add(o);
+			close.BackColor=Color.FromArgb(-f);
+			close.Click+=new EventHandler(G);
+			line2.Font=line1.Font=close.Font=Font;
+			link.Text=F(5);
+			link.Cursor=Cursors.Hand;
+			link.Font=new Font(Font, FontStyle.Italic);
+			link.ForeColor=Color.Blue;
+			link.MouseMove+=new MouseEventHandler(I);
+			link.MouseLeave+=new EventHandler(J);
+			link.Click+=new EventHandler(K);
+			line2.Text=F(3);
+			line1.Text=F(2);
+			link.TextAlign=ContentAlignment.TopCenter;
+			line2.TextAlign=ContentAlignment.TopRight;
+			line1.TextAlign=ContentAlignment.TopRight;
+			line2.ForeColor=line1.ForeColor=ForeColor;
+			Controls.Add(close);
+			Controls.Add(logo);
+			Controls.Add(about);
+			Controls.Add(link);
+			Controls.Add(line2);
+			Controls.Add(line1);
 			Paint+=E;
 			// load the background image.
-			w=C(8);
-			x=h;
+			background=C(8);
+			item=h;
 		}
-		private Label i;
+		private Label line2;
 		// the link
-		private Label j;
+		private Label link;
 		// the close button
-		private ImageButton k;
+		private ImageButton close;
 		// the logo
-		private PictureBox l;
+		private PictureBox logo;
 		// embedded bitmap
-		private PictureBox m;
-		private Label o;
+		private PictureBox about;
+		private Label line1;
 		private void E(object a, PaintEventArgs b) {
-			// x must not be null.
-			if (x.Checked && w != null)
+			// item must not be null.
+			if (item.Checked && background != null)
 				// paint the image in the clipping rectangle.
-				b.Graphics.DrawImage(w, b.ClipRectangle, b.ClipRectangle, GraphicsUnit.Pixel);
+				b.Graphics.DrawImage(background, b.ClipRectangle, b.ClipRectangle, GraphicsUnit.Pixel);
 			else {
 				using (GradientPainter f=new GradientPainter(b.Graphics)) {
-					f.B(new Rectangle(2, 2, Width-4, Height-4), k.BackColor, BackColor, true);
+					f.B(new Rectangle(2, 2, Width-4, Height-4), close.BackColor, BackColor, true);
 				}
 			}
 		}
 		// return an embedded string
-		private string F(short a) {return (string)n[a];}
+		private string F(short a) {return (string)table[a];}
 		private void G(object a, EventArgs b) {
 			// After this, F returns null.
-			n.Clear();
+			table.Clear();
 			// get rid of the dialog itself.
 			Dispose();
 		}
 		private void H(object a, EventArgs b) {
 			if (Parent != null) {
 				// horizontal position of the logo and the about image.
-				int f=Width-m.Size.Width>>1;
+				int f=Width-about.Size.Width>>1;
 				// line in which the logo and the first text start.
 				int g=(Height>>1)-10;
 				int h=40;
 				int q=8;
-				l.Location=new Point(f, g);
+				logo.Location=new Point(f, g);
 				// The shift binds after the subtraction, so this is 4/5 of (g - image height - 7).
 				// For g=90 and a height of 30 that gives 42.
-				m.Location=new Point(f, (g-m.Image.Height-7 << 2)/5);
-				j.Size=new Size(Width-h, h+q);
+				about.Location=new Point(f, (g-about.Image.Height-7 << 2)/5);
+				link.Size=new Size(Width-h, h+q);
 				h+=2;
-				i.Size=o.Size=new Size(Width-((f << 1)+h), Font.Height);
-				o.Location=new Point(f+h, g);
-				i.Location=new Point(f+h, o.Bottom);
-				k.Location=new Point(Width-k.Size.Width >> 1, Height-k.Height-m.Top+7);
-				j.Location=new Point(cmargin, g+k.Top >> 1);
+				line2.Size=line1.Size=new Size(Width-((f << 1)+h), Font.Height);
+				line1.Location=new Point(f+h, g);
+				line2.Location=new Point(f+h, line1.Bottom);
+				close.Location=new Point(Width-close.Size.Width >> 1, Height-close.Height-about.Top+7);
+				link.Location=new Point(cmargin, g+close.Top >> 1);
 			}
 		}
 		private void I(object a, MouseEventArgs b) {
 			// underline the link once, and dispose the font it replaces.
-			if (!j.Font.Underline) {
-				Font c=j.Font;
-				j.Font=new Font(Font, FontStyle.Italic | FontStyle.Underline);
+			if (!link.Font.Underline) {
+				Font c=link.Font;
+				link.Font=new Font(Font, FontStyle.Italic | FontStyle.Underline);
 				c.Dispose();
 			}
 		}
 		private void J(object a, EventArgs b) {
 			// font without the underline; the underlined one is disposed.
-			if (j.Font.Underline) {
-				Font c=j.Font;
-				j.Font=new Font(Font, FontStyle.Italic);
+			if (link.Font.Underline) {
+				Font c=link.Font;
+				link.Font=new Font(Font, FontStyle.Italic);
 				c.Dispose();
 			}
 		}
 		// callback of the link and the about image.
-		private void K(object a, EventArgs b) {ThreadPool.QueueUserWorkItem(p, null);}
+		private void K(object a, EventArgs b) {ThreadPool.QueueUserWorkItem(callback, null);}
 	}
 }
