@@ -23,7 +23,7 @@ namespace App.Banner {
 		private Image background;
 		// the menu item that selects the background image
 		private MenuItem item;
-		private Bitmap C(short a) {
+		private Bitmap Load(short a) {
 			Assembly f=Assembly.GetExecutingAssembly();
 			string g=f.GetModules()[0].Name;
 			// This keeps the name up to the last separator. If there is none, the prefix is empty.
@@ -42,7 +42,7 @@ namespace App.Banner {
 			ForeColor=Color.FromArgb(-b);
 			// Layout only runs when a parent is assigned, so Size must be set before then. Later
 			// resizes do not move the children.
-			ParentChanged+=new EventHandler(H);
+			ParentChanged+=new EventHandler(Arrange);
 			Font=new Font(F(7), 11F, FontStyle.Regular);
 			line2=new Label();
 			link=new Label();
@@ -51,7 +51,7 @@ namespace App.Banner {
 			logo=new PictureBox();
 			close=new ImageButton();
 			// load the about image.
-			about.Image=C(0);
+			about.Image=Load(0);
 			about.Size=about.Image.Size;
 			about.SizeMode=PictureBoxSizeMode.CenterImage;
 			about.Cursor=Cursors.Hand;
@@ -97,9 +97,9 @@ namespace App.Banner {
 			Controls.Add(link);
 			Controls.Add(line2);
 			Controls.Add(line1);
-			Paint+=E;
+			Paint+=Draw;
 			// load the background image.
-			background=C(8);
+			background=Load(8);
 			item=h;
 		}
 		private Label line2;
@@ -112,7 +112,7 @@ namespace App.Banner {
 		// embedded bitmap
 		private PictureBox about;
 		private Label line1;
-		private void E(object a, PaintEventArgs b) {
+		private void Draw(object a, PaintEventArgs b) {
 			// item must not be null.
 			if (item.Checked && background != null)
 				// paint the image in the clipping rectangle.
@@ -131,7 +131,7 @@ namespace App.Banner {
 			// get rid of the dialog itself.
 			Dispose();
 		}
-		private void H(object a, EventArgs b) {
+		private void Arrange(object a, EventArgs b) {
 			if (Parent != null) {
 				// horizontal position of the logo and the about image.
 				int f=Width-about.Size.Width>>1;
